@@ -38,7 +38,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 
 
 		public GameObject coinSa;
-		public pool_A pooa;
+		public pool_Street pooa;
 
 		public int potholeran;
 		public GameObject pothole;
@@ -57,7 +57,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 				// "RoadSpawner". Those components must sit there.
 				poolm = (pool_Magnet)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Magnet));
 				curve = UnityEngine.Random.Range (1,2);
-				pooa = (pool_A)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_A));
+				pooa = (pool_Street)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Street));
 				poolj = (pool_Jack)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Jack));
 		}
 		public void OnEnable(){

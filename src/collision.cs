@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class collision : MonoBehaviour {
+	public GameObject hittruck;
+}
