@@ -55,4 +55,77 @@ public class ScoreTests {
 		Assert.True(sc.first.activeSelf && sc.first.GetComponent<streetAppleInstantiateFirst>().go);
 		Assert.False(sc.firstT.activeSelf);
 	}
+
+	[Fact]
+	public void HudDrawsTheCountersAsDigits() {
+		Play();
+		sc.scorerD.dist = 1207;
+		sc.scorer.scoren = 50;
+		sc.scorer.multiplier = 3;
+		Engine.Frame();
+		Assert.Equal("50", Scene.Shown(sc.digits, 80, 0, 100));
+		Assert.Equal("3", Scene.Shown(sc.digits, 80, 100, 200));
+		Assert.Equal("1207", Scene.Shown(sc.digits, 80, 500));
+
+		sc.scorer.scoren = 123456;
+		sc.scorer.multiplier = 12;
+		Engine.Frame();
+		Assert.Equal("123456", Scene.Shown(sc.digits, 80, 0, 100));
+		Assert.Equal("12", Scene.Shown(sc.digits, 80, 100, 200));
+	}
+
+	void Score(int dist, int coins, int multiplier) {
+		Play();
+		sc.scorerD.dist = dist;
+		sc.scorer.scoren = coins;
+		sc.scorer.multiplier = multiplier;
+		Engine.Frame();
+		sc.StartCoroutine(sc.scoreboard());
+	}
+
+	[Fact]
+	public void PosterCountsUpToTheFinalScoreAndBanksTheCoinsOnce() {
+		PlayerPrefs.SetInt("Gemsscore", 30);
+		PlayerPrefs.SetInt("HighScore", 100);
+		Score(1200, 500, 4);
+		var counted = new List<float>();
+		for (int f = 0; f < 15; f++) {
+			Engine.Frame();
+			counted.Add(sc.scoreFinal);
+		}
+		Assert.Equal(1400, counted[0]);
+		Assert.Equal(1600, counted[1]);
+		Assert.Equal(3200, counted[10]);
+		Assert.Equal(3200, counted[14]);
+		Assert.Equal(3200, PlayerPrefs.GetInt("HighScore"));
+		Engine.Frames(1);
+		Assert.Equal(530, PlayerPrefs.GetInt("Gemsscore"));
+		Assert.Equal("3200", Scene.Shown(sc.digits, 890));
+		Assert.Equal("530", Scene.Shown(sc.digits, sc.down, 600));
+	}
+
+	[Fact]
+	public void PosterLeavesAHigherHighScore() {
+		PlayerPrefs.SetInt("HighScore", 5000);
+		Score(1200, 0, 3);
+		Engine.Frames(1);
+		Assert.Equal(1200, sc.scoreFinal);
+		Assert.Equal(5000, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Gemsscore"));
+	}
+
+	[Fact]
+	public void HomeScreenScoreSlidesOffLeftInTheFirstSecond() {
+		sc.scoreFinal = 345;
+		Engine.Frame();
+		Assert.Equal("345", Scene.Shown(sc.digits_01, 990, -1000));
+		Assert.Equal(78 - 14.4f, Ones(), 2);
+		Engine.Frames(0.5f);
+		Assert.InRange(Ones(), 78 - 400, 78 - 300);
+		Engine.Frames(1);
+		Assert.Equal("345", Scene.Shown(sc.digits_01, 990, -1000));
+		Assert.Equal(78 - 720, Ones(), 2);
+
+		float Ones() { return GUI.draws.Find(d => d.texture == sc.digits_01).rect.x; }
+	}
 }
