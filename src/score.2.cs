@@ -130,7 +130,7 @@ public partial class score : MonoBehaviour
         {
             coin.SetActive(false);
         }
-        foreach (GameObject coin in poolMag.coinPoolS)
+        foreach (GameObject coin in poolMag.coinPoolSa)
         {
             coin.SetActive(false);
         }

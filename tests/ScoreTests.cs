@@ -128,4 +128,72 @@ public class ScoreTests {
 
 		float Ones() { return GUI.draws.Find(d => d.texture == sc.digits_01).rect.x; }
 	}
+
+	[Fact]
+	public void ScoreboardClearsTheRunAndShowsTheScoreScreen() {
+		Play();
+		sc.cam.GetComponent<CarCamera>().audiopause = true;
+		PlayerPrefs.SetInt("magcount", 2);
+		PlayerPrefs.SetInt("supcount", 3);
+		PlayerPrefs.SetInt("mulcount", 4);
+		foreach (GameObject o in Pooled()) o.SetActive(true);
+		sc.poolA.count = sc.poolH.counthill = sc.poolHD.counthill = sc.poolF.count = 2;
+		sc.StartCoroutine(sc.scoreboard());
+		Engine.Frames(1);
+
+		Assert.True(AdMobPlugin.bannerShown);
+		Assert.DoesNotContain(Pooled(), o => o.activeSelf);
+		Assert.Equal(0, sc.poolA.count + sc.poolH.counthill + sc.poolHD.counthill + sc.poolF.count);
+		Assert.Equal((15f, 20f, 25f), (sc.poolMag.plrprefmagtime, sc.poolMag.plrprefsuptime, sc.poolMag.plrprefmultime));
+		Assert.False(sc.scoot.activeSelf || sc.scootScr.sardar.activeSelf);
+		Assert.True(sc.retry.activeSelf && sc.home.activeSelf && sc.upgrade.activeSelf);
+		Assert.True(AudioListener.pause);
+	}
+
+	void OnScoreScreen() {
+		Score(1200, 50, 3);
+		Engine.Frames(2);
+	}
+
+	[Fact]
+	public void RetryHidesTheBannerAndStartsANewRun() {
+		OnScoreScreen();
+		sc.FuRetry();
+		Assert.False(AdMobPlugin.bannerShown);
+		Engine.Frames(6);
+		Assert.Equal((0, 0, 1), (sc.scorer.scoren, sc.scorerD.dist, sc.scorer.multiplier));
+		Assert.False(sc.black || sc.blackScreen.activeSelf);
+		Assert.True(sc.first.activeSelf);
+	}
+
+	[Fact]
+	public void SocialMenuReversesThePanelsAndLeavesPomenuFalse() {
+		OnScoreScreen();
+		sc.pomenu = true;
+		sc.buys = true;
+		sc.StartCoroutine(sc.facefriendPower());
+		Engine.Frames(1);
+
+		Assert.False(sc.pomenu || sc.gemscoreplayed || sc.buys);
+		Assert.True(sc.gemsscore.animation.IsPlaying("gemScoreReverse"));
+		Assert.True(sc.facefriend.animation.IsPlaying("facefriendReverse"));
+		Assert.True(sc.buysallu.animation.IsPlaying("homeReverse"));
+		Assert.Equal(-1, sc.menuDown);
+	}
+
+	[Fact]
+	public void BackFromABuyScreenClosesItAndShowsTheUpgradeMenu() {
+		OnScoreScreen();
+		sc.buyr = true;
+		sc.homemenu = true;
+		sc.upgradeplayed = false;
+		sc.upgrade.SetActive(false);
+		sc.StartCoroutine(sc.Buy());
+		Engine.Frame();
+
+		Assert.True(sc.buyrajni.animation.IsPlaying("homeReverse"));
+		Assert.False(sc.buyr || sc.homemenu);
+		Assert.True(sc.black && sc.upgradeplayed && sc.upgrade.activeSelf);
+		Assert.True(sc.upgrade.animation.IsPlaying("upgradePower"));
+	}
 }
