@@ -196,4 +196,66 @@ public class ScoreTests {
 		Assert.True(sc.black && sc.upgradeplayed && sc.upgrade.activeSelf);
 		Assert.True(sc.upgrade.animation.IsPlaying("upgradePower"));
 	}
+
+	void UpgradeMenu(int gems) {
+		PlayerPrefs.SetInt("Gemsscore", gems);
+		Engine.Frame();
+		sc.StartCoroutine(sc.upgradePower());
+		Engine.Frames(1);
+	}
+
+	[Fact]
+	public void UpgradeWindowSellsLevelsForGems() {
+		UpgradeMenu(100);
+		Scene.Tap(535, 430);
+		Assert.Equal((1, 75), (PlayerPrefs.GetInt("magcount"), PlayerPrefs.GetInt("Gemsscore")));
+		Scene.Tap(535, 430);
+		Assert.Equal((2, 25), (PlayerPrefs.GetInt("magcount"), PlayerPrefs.GetInt("Gemsscore")));
+		Scene.Tap(535, 430);
+		Assert.Equal((2, 25), (PlayerPrefs.GetInt("magcount"), PlayerPrefs.GetInt("Gemsscore")));
+		Assert.Equal("2", Scene.Shown(sc.digits, 180, 400, 500));
+		Assert.Equal(25, sc.GemsscoreTemp);
+
+		s.magnet.Start();
+		Assert.Equal(15, s.magnet.plrprefmagtime);
+	}
+
+	[Fact]
+	public void UpgradeWindowStopsAtLevelFourAndScrollsWithinItsBounds() {
+		PlayerPrefs.SetInt("rocketcount", 4);
+		UpgradeMenu(1000);
+		Scene.Tap(535, 970);
+		Assert.Equal((4, 1000), (PlayerPrefs.GetInt("rocketcount"), PlayerPrefs.GetInt("Gemsscore")));
+
+		sc.deltaY = -30;
+		Engine.Frames(1);
+		Assert.Equal(sc.scrollMin, sc.scrollVector);
+		Assert.Equal("4", Scene.Shown(sc.digits, 180 + 270 + sc.scrollMin, 400, 500));
+	}
+
+	[Fact]
+	public void AHeldRocketCarriesTheStartOfTheRun() {
+		PlayerPrefs.SetInt("rocketcount", 1);
+		Play();
+		pool_Magnet m = sc.poolMag;
+		Assert.Equal(0, PlayerPrefs.GetInt("rocketcount"));
+		Assert.True(m.rocketPower && m.RocketO.activeSelf && m.rocketpart.activeSelf);
+		Assert.False(m.ScooterO.activeSelf || m.scootpart.activeSelf);
+
+		Engine.Frames(10.1f - m.rockettime);
+		Assert.Equal(120, sc.scootScr.maxSpeed);
+		Assert.True(m.RocketO.activeSelf);
+		Engine.Frames(3);
+		Assert.True(m.ScooterO.activeSelf && m.scootpart.activeSelf);
+		Assert.False(m.RocketO.activeSelf || m.rocketpart.activeSelf || m.rocketPower);
+	}
+
+	[Fact]
+	public void WithoutARocketTheRunStartsOnTheScooter() {
+		Play();
+		pool_Magnet m = sc.poolMag;
+		Assert.False(m.rocketPower || m.RocketO.activeSelf);
+		Assert.True(m.ScooterO.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("rocketcount"));
+	}
 }
