@@ -20,6 +20,8 @@ public class Scene {
 	/// <summary>A new scene on an emptied engine, loaded: Awake and OnEnable have run.</summary>
 	public static Scene Build() {
 		Engine.Reset();
+		Screen.width = 720;
+		Screen.height = 1280;
 		var s = new Scene();
 		GameObject cam = Make("Main Camera");
 		cam.AddComponent<Camera>();

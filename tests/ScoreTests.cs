@@ -258,4 +258,45 @@ public class ScoreTests {
 		Assert.True(m.ScooterO.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("rocketcount"));
 	}
+
+	[Fact]
+	public void BuyMenuAsksEachPurchaseUnderItsScaleAndCreditsNothingUnpaid() {
+		PlayerPrefs.SetInt("Gemsscore", 40);
+		Screen.width = 360;
+		Screen.height = 640;
+		Engine.Frame();
+		sc.buymenu = true;
+		Engine.Frames(1);
+		foreach (string purchase in new[] { "A", "B", "C", "D" }) {
+			sc.sC.clicksound.Stop();
+			Scene.Tap(495, 285 + 220 * (purchase[0] - 'A'));
+			Assert.True(sc.sC.clicksound.isPlaying);
+			Assert.Equal((purchase, false), (sc.iabtest.asked, sc.iabtest.paid));
+			Assert.Equal(40, sc.GemsscoreTemp);
+		}
+		Assert.Equal(40, PlayerPrefs.GetInt("Gemsscore"));
+
+		PlayerPrefs.SetInt("Gemsscore", 77);
+		Engine.Frames(1.1f);
+		Assert.Equal("77", Scene.Shown(sc.digits, sc.down, 600));
+	}
+
+	[Fact]
+	public void MenuMusicAndRunMusicTakeTurns() {
+		SoundController sound = sc.sC;
+		Engine.Frame();
+		Assert.True(sound.bmM.isPlaying && !sound.bm.isPlaying);
+		sc.StartCoroutine(sc.playGame());
+		Engine.Frames(0.5f);
+		Assert.True(sound.playsound.isPlaying && sound.stopM);
+		Assert.False(sound.bmM.isPlaying || sound.bm.isPlaying);
+		Engine.Frames(1);
+		Assert.True(sound.bm.isPlaying);
+
+		Engine.Frames(5);
+		sc.StartCoroutine(sc.scoreboard());
+		Engine.Frame();
+		Assert.True(sound.bmM.isPlaying && sound.stop);
+		Assert.False(sound.bm.isPlaying || sound.stopM);
+	}
 }
