@@ -74,7 +74,7 @@ public class ragdoll : MonoBehaviour {
 		while (iterator.MoveNext()) {
 			object obj = iterator.Current;
 			a = (Transform) ((obj is Transform) ? obj : RuntimeServices.Coerce(obj, typeof(Transform)));
-			b = (Transform) src.Find(@a.ToString());
+			b = (Transform) src.Find(@a.name);
 			UnityRuntimeServices.Update(iterator, a);
 			if (b as UnityEngine.Object) {
 				CopyTransformsRecurse(b, a, velocity);
