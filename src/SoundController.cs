@@ -53,6 +53,9 @@ public class SoundController : MonoBehaviour {
 		stopM = true;
 	}
 
+	/// <summary>
+	/// Brings the menu music back to full volume.
+	/// </summary>
 	public virtual void setvolume() {
 		bmM.volume = 1;
 	}

@@ -16,7 +16,7 @@ namespace UnityScript.Lang {
 
 	public static class UnityRuntimeServices {
 		public static IEnumerator GetEnumerator(object obj) {
-			return obj as IEnumerator ?? ((IEnumerable) obj).GetEnumerator();
+			return ((IEnumerable) obj).GetEnumerator();
 		}
 
 		/// <summary>

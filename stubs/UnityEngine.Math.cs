@@ -24,7 +24,6 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 
 		public static Vector3 Normalize(Vector3 v) {
 			float m = v.magnitude;
@@ -111,10 +110,6 @@ namespace UnityEngine {
 
 		public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale) {
 			return new Matrix4x4 { position = position, rotation = rotation, scale = scale };
-		}
-
-		public Vector3 MultiplyPoint(Vector3 p) {
-			return position + rotation * new Vector3(p.x * scale.x, p.y * scale.y, p.z * scale.z);
 		}
 
 		internal Vector3 InversePoint(Vector3 p) {

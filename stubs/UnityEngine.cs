@@ -74,7 +74,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool active { get { return gameObject.activeSelf; } set { gameObject.SetActive(value); } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
@@ -150,16 +149,16 @@ namespace UnityEngine {
 	/// Frame runs Start where due, FixedUpdate, Update, the coroutines, then OnGUI.
 	/// </summary>
 	public static class Engine {
-		public class Routine {
+		internal class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			internal int frame;
 			internal double resume;
 		}
 
-		public static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
-		public static bool loaded;
+		internal static bool loaded;
 
 		/// <summary>Empties the scene and the engine's state, for a new scene.</summary>
 		public static void Reset() {
@@ -240,7 +239,6 @@ namespace UnityEngine {
 		public const float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
 		internal static double now;
-		public static float time { get { return (float) now; } }
 		public static int frameCount { get; private set; }
 		public static float deltaTime { get { return fixedDeltaTime * timeScale; } }
 
@@ -260,9 +258,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random random = new System.Random();
-
-		public static void InitState(int seed) { random = new System.Random(seed); }
+		static readonly System.Random random = new System.Random();
 
 		/// <summary>The maximum is excluded, as in Unity's int Range.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
