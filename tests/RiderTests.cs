@@ -14,10 +14,6 @@ public class RiderTests {
 		r.rightcollide = 1;
 	}
 
-	static void Near(Vector3 expected, Vector3 actual) {
-		Assert.True((expected - actual).magnitude < 0.001f, expected + " != " + actual);
-	}
-
 	void Crash(GameObject into) {
 		r.gameObject.SetActive(true);
 		s.collider.hittruck = into;
@@ -32,7 +28,7 @@ public class RiderTests {
 		Assert.Same(r.diesounds[6], s.score.sC.dieaudio.clip);
 		Assert.True(s.score.sC.dieaudio.isPlaying);
 		Assert.Equal(7, r.deadReplacement.GetComponent<Animator>().GetInteger("acc"));
-		Near(new Vector3(1 - 1.6f, 0.4f, 2), r.deadReplacement.transform.position);
+		RoadTests.Near(new Vector3(1 - 1.6f, 0.4f, 2), r.deadReplacement.transform.position);
 		Assert.Equal(90, r.deadReplacement.transform.eulerAngles.y, 3);
 		Assert.True(r.deadReplacement.activeSelf && r.handle.activeSelf);
 		Assert.False(r.gameObject.activeSelf);
@@ -47,7 +43,7 @@ public class RiderTests {
 			Assert.Same(r.diesounds[r.dieran - 1], s.score.sC.dieaudio.clip);
 		}
 		Assert.Equal(new HashSet<int> { 1, 2, 3, 4, 5 }, picked);
-		Near(new Vector3(1 - 1.6f, 0.4f, 2 + 3), r.deadReplacement.transform.position);
+		RoadTests.Near(new Vector3(1 - 1.6f, 0.4f, 2 + 3), r.deadReplacement.transform.position);
 	}
 
 	[Fact]
@@ -66,11 +62,11 @@ public class RiderTests {
 		cape.transform.localPosition = new Vector3(9, 9, 9);
 		r.CopyTransformsRecurse(src.transform, dst.transform, Vector3.zero);
 
-		Near(src.transform.position, dst.transform.position);
-		Near(arm.transform.position, deadArm.transform.position);
-		Near(arm.transform.eulerAngles, deadArm.transform.eulerAngles);
-		Near(hand.transform.position, deadHand.transform.position);
-		Near(new Vector3(10, 11, 12), cape.transform.position);
+		RoadTests.Near(src.transform.position, dst.transform.position);
+		RoadTests.Near(arm.transform.position, deadArm.transform.position);
+		RoadTests.Near(arm.transform.eulerAngles, deadArm.transform.eulerAngles);
+		RoadTests.Near(hand.transform.position, deadHand.transform.position);
+		RoadTests.Near(new Vector3(10, 11, 12), cape.transform.position);
 	}
 
 	[Fact]
@@ -93,7 +89,7 @@ public class RiderTests {
 		Engine.Frame();
 		Assert.Equal(0.7f, rider.GetFloat("Bank"));
 		Assert.True(rider.GetBool("Jump"));
-		Near(s.sardar.sardarpos.transform.position, s.sardar.transform.position);
+		RoadTests.Near(s.sardar.sardarpos.transform.position, s.sardar.transform.position);
 
 		rider.SetBool("Collide", true);
 		scoot.sardarbank = -0.4f;

@@ -27,7 +27,7 @@ public class RoadTests {
 
 	IEnumerable<GameObject> Fruit() { return s.score.poolAp.fruitpool.Concat(s.score.poolO.fruitpool).Concat(s.score.poolM.fruitpool); }
 
-	static void Near(Vector3 expected, Vector3 actual) {
+	internal static void Near(Vector3 expected, Vector3 actual) {
 		Assert.True((expected - actual).magnitude < 0.001f, expected + " != " + actual);
 	}
 
