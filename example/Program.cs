@@ -68,7 +68,7 @@ Console.WriteLine("social menu: pomenu " + sc.pomenu + ", gem score reversed " +
 
 sc.FuRetry();
 Engine.Frames(6);
-Console.WriteLine("retry: banner " + AdMobPlugin.bannerShown + ", on the rocket " + sc.poolMag.RocketO.activeSelf + ", rockets left " + PlayerPrefs.GetInt("rocketcount"));
+Console.WriteLine("retry: banner " + AdMobPlugin.bannerShown + ", scooter " + sc.scoot.activeSelf + ", rider " + sc.scootScr.sardar.activeSelf + ", on the rocket " + sc.poolMag.RocketO.activeSelf + ", rockets left " + PlayerPrefs.GetInt("rocketcount"));
 Engine.Frames(10.2f - sc.poolMag.rockettime);
 Console.WriteLine("rocket at 10 s: max speed " + sc.scootScr.maxSpeed + ", on the rocket " + sc.poolMag.RocketO.activeSelf);
 Engine.Frames(3);

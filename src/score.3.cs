@@ -359,6 +359,8 @@ public partial class score : MonoBehaviour
 		((AppleInstantiateFirst)firstT.GetComponent(typeof(AppleInstantiateFirst))).go = true;
 		else	
 		((streetAppleInstantiateFirst)first.GetComponent(typeof(streetAppleInstantiateFirst))).go = true;
+		scoot.SetActive(true);
+		scootScr.sardar.SetActive(true);
 		scootScr.go = true;
 		
 		homemenu = false;

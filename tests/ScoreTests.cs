@@ -164,6 +164,7 @@ public class ScoreTests {
 		Assert.Equal((0, 0, 1), (sc.scorer.scoren, sc.scorerD.dist, sc.scorer.multiplier));
 		Assert.False(sc.black || sc.blackScreen.activeSelf);
 		Assert.True(sc.first.activeSelf);
+		Assert.True(sc.scoot.activeSelf && sc.scootScr.sardar.activeSelf && sc.scootScr.go);
 	}
 
 	[Fact]
