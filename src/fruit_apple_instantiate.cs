@@ -56,7 +56,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 				// The power-up pool, level pool and pothole pool all come from the object named
 				// "RoadSpawner". Those components must sit there.
 				poolm = (pool_Magnet)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Magnet));
-				curve = UnityEngine.Random.Range (1,2);
+				curve = UnityEngine.Random.Range (1,3);
 				pooa = (pool_Street)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Street));
 				poolj = (pool_Jack)GameObject.Find ("RoadSpawner").GetComponent (typeof(pool_Jack));
 		}
@@ -72,7 +72,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 				// Resets the distance so a stale value from the last use can't matter before the
 				// first Update measures again.
 				dis = 1000;
-				curve = UnityEngine.Random.Range (1,2);
+				curve = UnityEngine.Random.Range (1,3);
 		}
 		
 		public void Update()

@@ -240,8 +240,11 @@ public class pool_Magnet : MonoBehaviour {
 	}
 
 	public virtual void turnoff() {
-		maxtime = 0;
+		magtime = 0;
 		magnetPower = false;
+		Color b = magmat.color;
+		b.a = 1;
+		magmat.color = b;
 		mag.SetActive(false);
 	}
 

@@ -33,7 +33,9 @@ public class RoadTests {
 
 	[Fact]
 	public void ANearRoadPieceSpawnsPowerUpsPotholesAndTwoFruitRows() {
-		Transform road = Enable(0, 1, 2, 1).transform;
+		fruit_apple_instantiate piece = Enable(0, 1, 2, 1);
+		piece.curve = 1;
+		Transform road = piece.transform;
 		s.street.level = 2;
 		m.time = 26;
 		m.savetime = 61;
