@@ -1,302 +1,267 @@
 using UnityEngine;
 
-public partial class score :MonoBehaviour {
-	
+/// <summary>
+/// score's scene references and state, the digit offsets that OnGUI draws from, and the gems.
+/// </summary>
+public partial class score : MonoBehaviour
+{
+	public GameObject pauseB;
+	public GameObject playB;
+	public GameObject play;
+	public GameObject retry;
+	public GameObject home;
+	public GameObject upgrade;
+	public GameObject facefriend;
+	public GameObject settings;
+	public GameObject gemsscore;
+	public GameObject credits;
+	public GameObject blackScreen;
+	public GameObject homeScreen;
+	public GameObject buysallu;
+	public GameObject buyrajni;
+	public GameObject buymonkey;
+	public GameObject thumb;
+	public GameObject tutorial;
+	public GameObject tutorial1;
+	public GameObject tutorial2;
+	public GameObject tutorial3;
+	public GameObject tutorial4;
+	public GameObject introSardar;
+	public GameObject introSallu;
+	public GameObject introBoss;
+	public GameObject introMonkey;
+	public GameObject platformM;
+	public GameObject hide;
+	public GameObject sardarshadow;
+	public GameObject cam;
+	public GameObject scoot;
+	public GameObject first;
+	public GameObject firstT;
+	public Animation blakfade;
+
+	public pool_Street poolA;
+	public pool_Street poolS;
+	public pool_Hill poolH;
+	public pool_Hill poolHD;
+	public pool_Vehicles poolV;
+	public pool_Vehiclesauto poolVA;
+	public pool_Mango poolM;
+	public pool_Orange poolO;
+	public pool_Apple poolAp;
+	public pool_F poolF;
+	public pool_Magnet poolMag;
+	public fruitcollection scorer;
+	public distancecount scorerD;
+	public scooterScr scootScr;
+	public SoundController sC;
+	public uiControl uiControl;
+	public iabtest iabtest;
+
+	public Texture2D digits;
+	public Texture2D digits_01;
+	public Texture2D poster;
+	public Texture2D buyitems;
+	public Texture2D buy;
+	public Texture2D iconVector;
+	public Texture2D upgradeitems;
+	public GUISkin gSkin;
+	public GUISkin skin;
+	public GUIStyle buttonStyle = new GUIStyle();
+	public float originalWidth = 720;
+	public float originalHeight = 1280;
+	public Vector3 scale;
+	public Rect windowRect;
+	public Rect createdWindow;
+	public float scrollVector;
+	public float scrollMin;
+	public float scrollMax;
+	public float deltaY;
+
+	public bool gameStart;
+	public bool playingGame;
+	public bool PlayOn;
+	public bool black;
+	public bool homemenu;
+	public bool buymenu;
+	public bool doyoumenu;
+	public bool pomenu;
+	public bool pobutt;
+	public bool begin;
+	public bool facebutt;
+	public bool gemscoreplayed;
+	public bool afterwindows;
+	public bool retryB;
+	public bool homeB;
+	public bool scortoupgrade;
+	public bool multiboo;
+	public bool blackscreenplayed;
+	public bool homeplayed;
+	public bool homescreenplayed;
+	public bool settingsplayed;
+	public bool upgradeplayed;
+	public bool faceplayed;
+	public bool retryplayed;
+	public bool buys;
+	public bool buyr;
+	public bool buym;
+	public bool salluselect;
+	public bool bossselect;
+	public bool monkeyselect;
+	public int multi;
+	public int GemsscoreTemp;
+	public float scoreFinal;
+	public float finalto;
+	public float time;
+	public float hometime;
+	public float buymenutime;
+	public float dis;
+	public float dish;
+	public float down;
+	public float menudis;
+	public float menudish;
+	public float menuDown;
+	public float xpos;
+	public float xposD;
+	public float xposF;
+	public float xposM;
+	public float xposDG;
+	public float numberOnes;
+	public float numberTens;
+	public float numberhundreds;
+	public float numberthousands;
+	public float numbertenths;
+	public float numberlakhs;
+	public float numberOnesD;
+	public float numberTensD;
+	public float numberhundredsD;
+	public float numberthousandsD;
+	public float numbertenthsD;
+	public float numberlakhsD;
+	public float numberOnesF;
+	public float numberTensF;
+	public float numberhundredsF;
+	public float numberthousandsF;
+	public float numbertenthsF;
+	public float numberlakhsF;
+	public float numbercroresF;
+	public float numbertencroresF;
+	public float numberOnesM;
+	public float numberTensM;
+	public float numberhundredsM;
+	public float numberthousandsM;
+	public float numberOnesDG;
+	public float numberTensDG;
+	public float numberhundredsDG;
+	public float numberthousandsDG;
+	public float numbertenthsDG;
+	public float numberlakhsDG;
+
+	static readonly string[] upgradekeys = { "magcount", "supcount", "mulcount", "rocketcount" };
+
 	/// <summary>
-	/// Draws the whole HUD in a fixed virtual resolution scaled by originalWidth/originalHeight.
-	/// Branch order matters: buy menu first, then end-of-run poster, then the gem count, which is
-	/// drawn every frame once gemscoreplayed is set.
+	/// Loads the stored gems, so the poster adds a run's coins to the stored total.
 	/// </summary>
-	public virtual void OnGUI(){
-		
-		// For the first second, dish slides left at 720 units per second times menudish and is
-		// clamped to -720..0, so the home-screen score eases off screen and stays there.
-		if (hometime<1) {
-			dish = Mathf.Clamp(dish-(720*Time.deltaTime*menudish), -720, 0);
-			hometime+=Time.deltaTime;
-		}
-		
-		if (gemscoreplayed) {		
-				
-		if (homemenu == true) {			
-			
-	        GUI.depth = 0;
-			
-			scale.x = Screen.width/originalWidth; // calculate hor scale
-			scale.y = Screen.height/originalHeight; // calculate vert scale
-			scale.z = 1;
-			
-			GUI.skin=gSkin;
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);				
-			
-			// Each digit is one tenth of the strip texture; numberOnesF etc. are U offsets (digit
-			// 7 would be 0.7). Ones and tens always draw, so values under 10 show a leading zero.
-			GUI.DrawTextureWithTexCoords( new Rect(78+xposF+dish, 990, 15, 55), digits_01, new Rect(numberOnesF, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(63+xposF+dish, 990, 15, 55), digits_01, new Rect(numberTensF, 0.0f, 0.1f, 1.0f) );
-			// Higher digits appear only once the value reaches that many places; each is 15 units
-			// left of the previous one.
-			if (scoreFinal>99)GUI.DrawTextureWithTexCoords( new Rect(48+xposF+dish, 990, 15, 55), digits_01, new Rect(numberhundredsF, 0.0f, 0.1f, 1.0f) );
-			if (scoreFinal>999)GUI.DrawTextureWithTexCoords( new Rect(33+xposF+dish, 990, 15, 55), digits_01, new Rect(numberthousandsF, 0.0f, 0.1f, 1.0f) );
-			if (scoreFinal>9999)GUI.DrawTextureWithTexCoords( new Rect(18+xposF+dish, 990, 15, 55), digits_01, new Rect(numbertenthsF, 0.0f, 0.1f, 1.0f) );
-			if (scoreFinal>99999)GUI.DrawTextureWithTexCoords( new Rect(3+xposF+dish, 990, 15, 55), digits_01, new Rect(numberlakhsF, 0.0f, 0.1f, 1.0f));	
-			if (scoreFinal>999999)GUI.DrawTextureWithTexCoords( new Rect(-12+xposF+dish, 990, 15, 55), digits_01, new Rect(numbercroresF, 0.0f, 0.1f, 1.0f));
-			if (scoreFinal>9999999)GUI.DrawTextureWithTexCoords( new Rect(-27+xposF+dish, 990, 15, 55), digits_01, new Rect(numbertencroresF, 0.0f, 0.1f, 1.0f));
-		}				
-		else if (black == false && gameStart == true && doyoumenu == false) {			
-			
-	        GUI.depth = -1;
-			
-			scale.x = Screen.width/originalWidth; // calculate hor scale
-			scale.y = Screen.height/originalHeight; // calculate vert scale
-			scale.z = 1;
-			
-			GUI.skin=skin;
-			
-			// Copying distance here means the end-of-run count-up starts from distance rather than
-			// from zero.
-			scoreFinal = scorerD.dist;
-			
-			// The matrix is saved and restored so later GUI code in this frame is not drawn with
-			// this scaling.
-			Matrix4x4 svMatrix = GUI.matrix;				
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);		
-			
-			GUI.DrawTextureWithTexCoords( new Rect(65+xpos, 80, 10, 45), digits, new Rect(numberOnes, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(55+xpos, 80, 10, 45), digits, new Rect(numberTens, 0.0f, 0.1f, 1.0f) );
-			if (scorer.scoren>99)GUI.DrawTextureWithTexCoords( new Rect(45+xpos, 80, 10, 45), digits, new Rect(numberhundreds, 0.0f, 0.1f, 1.0f) );
-			if (scorer.scoren>999)GUI.DrawTextureWithTexCoords( new Rect(35+xpos, 80, 10, 45), digits, new Rect(numberthousands, 0.0f, 0.1f, 1.0f) );
-			if (scorer.scoren>9999)GUI.DrawTextureWithTexCoords( new Rect(25+xpos, 80, 10, 45), digits, new Rect(numbertenths, 0.0f, 0.1f, 1.0f) );
-			if (scorer.scoren>99999)GUI.DrawTextureWithTexCoords( new Rect(15+xpos, 80, 10, 45), digits, new Rect(numberlakhs, 0.0f, 0.1f, 1.0f));		
-			
-			GUI.DrawTextureWithTexCoords( new Rect(640, 80, 10, 45), digits, new Rect(numberOnesD, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(630, 80, 10, 45), digits, new Rect(numberTensD, 0.0f, 0.1f, 1.0f) );
-			if (scorerD.dist>99)GUI.DrawTextureWithTexCoords( new Rect(620, 80, 10, 45), digits, new Rect(numberhundredsD, 0.0f, 0.1f, 1.0f) );
-			if (scorerD.dist>999)GUI.DrawTextureWithTexCoords( new Rect(610, 80, 10, 45), digits, new Rect(numberthousandsD, 0.0f, 0.1f, 1.0f) );
-			if (scorerD.dist>9999)GUI.DrawTextureWithTexCoords( new Rect(600, 80, 10, 45), digits, new Rect(numbertenthsD, 0.0f, 0.1f, 1.0f) );
-			if (scorerD.dist>99999)GUI.DrawTextureWithTexCoords( new Rect(590, 80, 10, 45), digits, new Rect(numberlakhsD, 0.0f, 0.1f, 1.0f));
-			
-			GUI.DrawTextureWithTexCoords( new Rect(145+xposM, 80, 10, 45), digits, new Rect(numberOnesM, 0.0f, 0.1f, 1.0f) );
-			// The multiplier's tens digit is nested, unlike the poster, so a single-digit
-			// multiplier shows no leading zero during play.
-			if (scorer.multiplier>9){
-			GUI.DrawTextureWithTexCoords( new Rect(135+xposM, 80, 10, 45), digits, new Rect(numberTensM, 0.0f, 0.1f, 1.0f) );
-				if (scorer.multiplier>99){
-				GUI.DrawTextureWithTexCoords( new Rect(125+xposM, 80, 10, 45), digits, new Rect(numberhundredsM, 0.0f, 0.1f, 1.0f) );
-					if (scorer.multiplier>999)GUI.DrawTextureWithTexCoords( new Rect(115+xposM, 80, 10, 45), digits, new Rect(numberthousandsM, 0.0f, 0.1f, 1.0f) );
-				}
-			}
+	public virtual void Start()
+	{
+		GemsscoreTemp = PlayerPrefs.GetInt("Gemsscore");
+	}
 
-			GUI.matrix = svMatrix;	
-		}		
-		
-		if (buymenu == true) {
-			
-	        GUI.depth = 1;
-			
-			// time gates the slide-in: for one second dis falls toward 0 (panel moves in from 720)
-			// and down rises toward 166, clamped to -60..166.
-			if (time<1) {
-				dis = Mathf.Clamp(dis-(720*Time.deltaTime*menudis), 0, 720);
-				time+=Time.deltaTime;
+	/// <summary>
+	/// Sets every counter's digit offsets from its value, each frame, for OnGUI to draw.
+	/// </summary>
+	public virtual void Update()
+	{
+		numberOnes = digit(scorer.scoren, 1);
+		numberTens = digit(scorer.scoren, 10);
+		numberhundreds = digit(scorer.scoren, 100);
+		numberthousands = digit(scorer.scoren, 1000);
+		numbertenths = digit(scorer.scoren, 10000);
+		numberlakhs = digit(scorer.scoren, 100000);
+		numberOnesD = digit(scorerD.dist, 1);
+		numberTensD = digit(scorerD.dist, 10);
+		numberhundredsD = digit(scorerD.dist, 100);
+		numberthousandsD = digit(scorerD.dist, 1000);
+		numbertenthsD = digit(scorerD.dist, 10000);
+		numberlakhsD = digit(scorerD.dist, 100000);
+		numberOnesF = digit(scoreFinal, 1);
+		numberTensF = digit(scoreFinal, 10);
+		numberhundredsF = digit(scoreFinal, 100);
+		numberthousandsF = digit(scoreFinal, 1000);
+		numbertenthsF = digit(scoreFinal, 10000);
+		numberlakhsF = digit(scoreFinal, 100000);
+		numbercroresF = digit(scoreFinal, 1000000);
+		numbertencroresF = digit(scoreFinal, 10000000);
+		numberOnesM = digit(scorer.multiplier, 1);
+		numberTensM = digit(scorer.multiplier, 10);
+		numberhundredsM = digit(scorer.multiplier, 100);
+		numberthousandsM = digit(scorer.multiplier, 1000);
+		updatexDG(GemsscoreTemp);
+	}
 
-				down = Mathf.Clamp(down+(Time.deltaTime*600*menuDown), -60, 166);
-			}
-								
-			
-			// The stored gem count is reread about once a second rather than every frame, so
-			// purchases show up with up to a one-second delay.
-			if (buymenutime<1) {
-				buymenutime+=Time.deltaTime;
-			}
-			else {
-				
-				GemsscoreTemp = PlayerPrefs.GetInt("Gemsscore");
-				updatexDG(GemsscoreTemp);
-				buymenutime=0;
-			}
-			
-			scale.x = Screen.width/originalWidth; // calculate hor scale
-			scale.y = Screen.height/originalHeight; // calculate vert scale
-			scale.z = 1;
-			
-			GUI.skin=gSkin;
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);				
-			
-			GUI.DrawTexture(new Rect(dis+180,10,350,1105), buyitems);				
-			
-			buttonStyle.normal.background = buy;
-			
-			// The four buttons share one style and differ only by a 220-unit vertical step; each
-			// plays the click sound before calling its purchase.
-			if (GUI.Button( new Rect(450+dis, 215, 90, 140), string.Empty, buttonStyle ) ) {
-			sC.click ();
-				iabtest.purchaseA();
-				
-			}
-			
-			if (GUI.Button( new Rect(450+dis, 435, 90, 140), string.Empty, buttonStyle ) ) {
-			sC.click ();
-				iabtest.purchaseB();
-				
-			}
-			
-			if (GUI.Button( new Rect(450+dis, 655, 90, 140), string.Empty, buttonStyle ) ) {
-			sC.click ();
-				iabtest.purchaseC();
-				
-			}
-			
-			if (GUI.Button( new Rect(450+dis, 875, 90, 140), string.Empty, buttonStyle ) ) {
-			sC.click ();
-				iabtest.purchaseD();
-				
-			}
-			
-			// Resets the vertical scale in case the window branch doubled it in an earlier frame.
-			scale.y = Screen.height/originalHeight; // calculate vert scale
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
-			
-			GUI.DrawTextureWithTexCoords( new Rect(635+xposDG+45, down, 10, 45), digits, new Rect(numberOnesDG, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(625+xposDG+45, down, 10, 45), digits, new Rect(numberTensDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>99)GUI.DrawTextureWithTexCoords( new Rect(615+xposDG+45, down, 10, 45), digits, new Rect(numberhundredsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>999)GUI.DrawTextureWithTexCoords( new Rect(605+xposDG+45, down, 10, 45), digits, new Rect(numberthousandsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>9999)GUI.DrawTextureWithTexCoords( new Rect(595+xposDG+45, down, 10, 45), digits, new Rect(numbertenthsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>99999)GUI.DrawTextureWithTexCoords( new Rect(585+xposDG+45, down, 10, 45), digits, new Rect(numberlakhsDG, 0.0f, 0.1f, 1.0f));				
-			
-			
-		}
-		
-		
-		else if (black  == true) {	
-			
-			// Final score is distance plus coins times multiplier, e.g. 1200 + 50*3 = 1350. This
-			// is recomputed every frame while black is true.
-			finalto = scorerD.dist+scorer.scoren*scorer.multiplier;
-			
-			// The high score is written as soon as it is beaten, so it is stored even if the
-			// poster animation never finishes.
-			if (finalto>PlayerPrefs.GetInt("HighScore")) {				
-				PlayerPrefs.SetInt("HighScore", (int)finalto);				
-			}			
-					
-			if (time<1) {
-				dis = Mathf.Clamp(dis-(720*Time.deltaTime*menudis), 0, 720);
-				time+=Time.deltaTime;
-				
-				down = Mathf.Clamp(down+(Time.deltaTime*600*menuDown), -60, 166);
-			}
-			
-				
-			// The displayed final score counts up at 10000 per second, clamped between distance
-			// and finalto, so it never overshoots.
-			if (scoreFinal<finalto) {
-				scoreFinal = Mathf.Clamp(scoreFinal+(Time.deltaTime*10000), scorerD.dist, finalto);	
-			}
-			
-			else if (afterwindows == false) {
-				GemsscoreTemp = GemsscoreTemp+scorer.scoren;
-				saveScore();				
-				afterwindows=true;
-			}
-		
-	        GUI.depth = 0;
-			
-			scale.x = Screen.width/originalWidth; // calculate hor scale
-			scale.y = Screen.height/originalHeight; // calculate vert scale
-			scale.z = 1;
-			
-			GUI.skin=gSkin;
-						
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);	
-			
-			// The poster and its numbers hide while any overlay (pobutt, begin, buy menu,
-			// facebutt) is open.
-			if (pobutt == false && begin == false && buymenu == false && facebutt == false) {
-				
-				GUI.DrawTexture(new Rect(130+dis+50,60,350,1024), poster);
-				
-				// Every poster element adds dis+50, so the whole poster slides in together with
-				// the panel.
-				GUI.DrawTextureWithTexCoords( new Rect(310+xpos+dis+50, 480, 10, 45), digits, new Rect(numberOnes, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(300+xpos+dis+50, 480, 10, 45), digits, new Rect(numberTens, 0.0f, 0.1f, 1.0f) );
-				if (scorer.scoren>99)GUI.DrawTextureWithTexCoords( new Rect(290+xpos+dis+50, 480, 10, 45), digits, new Rect(numberhundreds, 0.0f, 0.1f, 1.0f) );
-				if (scorer.scoren>999)GUI.DrawTextureWithTexCoords( new Rect(280+xpos+dis+50, 480, 10, 45), digits, new Rect(numberthousands, 0.0f, 0.1f, 1.0f) );
-				if (scorer.scoren>9999)GUI.DrawTextureWithTexCoords( new Rect(270+xpos+dis+50, 480, 10, 45), digits, new Rect(numbertenths, 0.0f, 0.1f, 1.0f) );
-				if (scorer.scoren>99999)GUI.DrawTextureWithTexCoords( new Rect(260+xpos+dis+50, 480, 10, 45), digits, new Rect(numberlakhs, 0.0f, 0.1f, 1.0f));
-				
-				GUI.DrawTextureWithTexCoords( new Rect(310+xposD+dis+50, 250, 10, 45), digits, new Rect(numberOnesD, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(300+xposD+dis+50, 250, 10, 45), digits, new Rect(numberTensD, 0.0f, 0.1f, 1.0f) );
-				if (scorerD.dist>99)GUI.DrawTextureWithTexCoords( new Rect(290+xposD+dis+50, 250, 10, 45), digits, new Rect(numberhundredsD, 0.0f, 0.1f, 1.0f) );
-				if (scorerD.dist>999)GUI.DrawTextureWithTexCoords( new Rect(280+xposD+dis+50, 250, 10, 45), digits, new Rect(numberthousandsD, 0.0f, 0.1f, 1.0f) );
-				if (scorerD.dist>9999)GUI.DrawTextureWithTexCoords( new Rect(270+xposD+dis+50, 250, 10, 45), digits, new Rect(numbertenthsD, 0.0f, 0.1f, 1.0f) );
-				if (scorerD.dist>99999)GUI.DrawTextureWithTexCoords( new Rect(260+xposD+dis+50, 250, 10, 45), digits, new Rect(numberlakhsD, 0.0f, 0.1f, 1.0f));
-				
-				GUI.DrawTextureWithTexCoords( new Rect(308+xposF+dis+50, 890, 15, 55), digits, new Rect(numberOnesF, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(293+xposF+dis+50, 890, 15, 55), digits, new Rect(numberTensF, 0.0f, 0.1f, 1.0f) );
-				if (scoreFinal>99)GUI.DrawTextureWithTexCoords( new Rect(278+xposF+dis+50, 890, 15, 55), digits, new Rect(numberhundredsF, 0.0f, 0.1f, 1.0f) );
-				if (scoreFinal>999)GUI.DrawTextureWithTexCoords( new Rect(263+xposF+dis+50, 890, 15, 55), digits, new Rect(numberthousandsF, 0.0f, 0.1f, 1.0f) );
-				if (scoreFinal>9999)GUI.DrawTextureWithTexCoords( new Rect(248+xposF+dis+50, 890, 15, 55), digits, new Rect(numbertenthsF, 0.0f, 0.1f, 1.0f) );
-				if (scoreFinal>99999)GUI.DrawTextureWithTexCoords( new Rect(233+xposF+dis+50, 890, 15, 55), digits, new Rect(numberlakhsF, 0.0f, 0.1f, 1.0f));	
-				if (scoreFinal>999999)GUI.DrawTextureWithTexCoords( new Rect(218+xposF+dis+50, 890, 15, 55), digits, new Rect(numbercroresF, 0.0f, 0.1f, 1.0f));
-				if (scoreFinal>9999999)GUI.DrawTextureWithTexCoords( new Rect(203+xposF+dis+50, 890, 15, 55), digits, new Rect(numbertencroresF, 0.0f, 0.1f, 1.0f));
-				
-				// On the poster the multiplier's tens digit always draws, unlike in the in-game
-				// HUD.
-				GUI.DrawTextureWithTexCoords( new Rect(310+xposM+dis+50, 670, 10, 45), digits, new Rect(numberOnesM, 0.0f, 0.1f, 1.0f) );
-				GUI.DrawTextureWithTexCoords( new Rect(300+xposM+dis+50, 670, 10, 45), digits, new Rect(numberTensM, 0.0f, 0.1f, 1.0f) );
-				if (scorer.multiplier>99){
-				GUI.DrawTextureWithTexCoords( new Rect(290+xposM+dis+50, 670, 10, 45), digits, new Rect(numberhundredsM, 0.0f, 0.1f, 1.0f));
-					if (scorer.multiplier>999)GUI.DrawTextureWithTexCoords( new Rect(280+xposM+dis+50, 670, 10, 45), digits, new Rect(numberthousandsM, 0.0f, 0.1f, 1.0f));
-				}
-			}
-						
-			// Create a new window							
-			if (pobutt == true) {
-				
-				if(gSkin)
-					GUI.skin = gSkin;
-				else
-					Debug.Log("StartMenuGUI: GUI Skin object is missing!");
-				
-				GUIStyle NewStyle = new GUIStyle();			
-				
-				GUI.depth = 0;
-				
-				// The window is laid out at twice the normal vertical scale, so windowRect values
-				// are in half-height units.
-				scale.y = (Screen.height/originalHeight)*2;
-				
-				GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);				
-				
-				createdWindow = GUI.Window(0, new Rect(windowRect.x+dis, windowRect.y, windowRect.width, windowRect.height), CreateGroupWindow, "");
-				
-				// The scroll indicator shows only while deltaY exceeds 0.5 in either direction.
-				if (deltaY > 0.5f || deltaY < -0.5f) {					
-				NewStyle.normal.background = iconVector;
-				// The indicator's Y maps scrollVector into the window height, then is clamped
-				// between scrollMax+windowRect.y and 25 units above the window's bottom.
-				Vector2 loc = new Vector2(windowRect.x+windowRect.width-23+dis, windowRect.y-(scrollVector/(scrollMin/(windowRect.height-5))));
-				if (loc.y < scrollMax+windowRect.y) {
-					loc.y = scrollMax+windowRect.y;
-				}
-				if (loc.y > windowRect.y+windowRect.height-25) {
-					loc.y = windowRect.y+windowRect.height-25;
-				}
-				GUI.Button(new Rect(loc.x, loc.y, 40, 60), "", NewStyle);							
-				}
-				
-			}		
-			
-		}
-			
-			// Restores normal vertical scale after the window branch, so the gem counter is
-			// positioned the same on every screen.
-			scale.y = Screen.height/originalHeight;
-			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
-			
-			// The gem count follows down, so it slides in with the menus; the +45 shifts it right
-			// from its base position.
-			GUI.DrawTextureWithTexCoords( new Rect(635+xposDG+45, down, 10, 45), digits, new Rect(numberOnesDG, 0.0f, 0.1f, 1.0f) );	GUI.DrawTextureWithTexCoords( new Rect(625+xposDG+45, down, 10, 45), digits, new Rect(numberTensDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>99)GUI.DrawTextureWithTexCoords( new Rect(615+xposDG+45, down, 10, 45), digits, new Rect(numberhundredsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>999)GUI.DrawTextureWithTexCoords( new Rect(605+xposDG+45, down, 10, 45), digits, new Rect(numberthousandsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>9999)GUI.DrawTextureWithTexCoords( new Rect(595+xposDG+45, down, 10, 45), digits, new Rect(numbertenthsDG, 0.0f, 0.1f, 1.0f) );
-			if (GemsscoreTemp>99999)GUI.DrawTextureWithTexCoords( new Rect(585+xposDG+45, down, 10, 45), digits, new Rect(numberlakhsDG, 0.0f, 0.1f, 1.0f));
-			
+	/// <summary>
+	/// The U offset of one digit of value on the digit strip: each digit is one tenth of the strip,
+	/// so 7 is at 0.7.
+	/// </summary>
+	public static float digit(float value, int place)
+	{
+		return (int) value / place % 10 / 10f;
+	}
+
+	public virtual void updatexDG(int gems)
+	{
+		numberOnesDG = digit(gems, 1);
+		numberTensDG = digit(gems, 10);
+		numberhundredsDG = digit(gems, 100);
+		numberthousandsDG = digit(gems, 1000);
+		numbertenthsDG = digit(gems, 10000);
+		numberlakhsDG = digit(gems, 100000);
+	}
+
+	/// <summary>
+	/// Stores the gems where the buy menu rereads them.
+	/// </summary>
+	public virtual void saveScore()
+	{
+		PlayerPrefs.SetInt("Gemsscore", GemsscoreTemp);
+	}
+
+	public virtual void creditsoff()
+	{
+		credits.SetActive(false);
+	}
+
+	public virtual void fade()
+	{
+		blakfade.Play("fade");
+	}
+
+	/// <summary>
+	/// The upgrade window: magnet, cape, multiplier and rocket, each with its level (for the rocket,
+	/// the rockets held) and a buy button, all moved by scrollVector within scrollMin..scrollMax.
+	/// </summary>
+	public virtual void CreateGroupWindow(int windowID)
+	{
+		scrollVector = Mathf.Clamp(scrollVector + deltaY, scrollMin, scrollMax);
+		GUI.DrawTexture(new Rect(10, 10 + scrollVector, 480, 360), upgradeitems);
+		for (int i = 0; i < upgradekeys.Length; i++) {
+			float y = 30 + i * 90 + scrollVector;
+			GUI.DrawTextureWithTexCoords(new Rect(330, y, 10, 45), digits, new Rect(digit(PlayerPrefs.GetInt(upgradekeys[i]), 1), 0.0f, 0.1f, 1.0f));
+			if (GUI.Button(new Rect(380, y, 90, 70), string.Empty, buttonStyle)) buyupgrade(upgradekeys[i]);
 		}
 	}
-	
-	
+
+	/// <summary>
+	/// Each level costs 25 gems more than the one before; the buy is refused at level 4 or when
+	/// the gems are short. The new level and the gems are stored at once.
+	/// </summary>
+	public virtual void buyupgrade(string key)
+	{
+		int count = PlayerPrefs.GetInt(key);
+		int price = (count + 1) * 25;
+		if (count >= 4 || GemsscoreTemp < price) return;
+		sC.click();
+		PlayerPrefs.SetInt(key, count + 1);
+		GemsscoreTemp -= price;
+		saveScore();
+	}
 }
