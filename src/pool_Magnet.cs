@@ -54,7 +54,7 @@ public class pool_Magnet : MonoBehaviour {
 		magtimeF();
 		suptimeF();
 		multtimeF();
-		scooter = GameObject.Find("Scooter") as GameObject;
+		scooter = GameObject.Find("Scooter");
 	}
 
 	/// <summary>
@@ -62,20 +62,12 @@ public class pool_Magnet : MonoBehaviour {
 	/// whatever value the last frame set.
 	/// </summary>
 	public virtual void OnEnable() {
-		float a = 1;
-		Color b = capemat.color;
-		int c;
-		Color d;
-		float g;
-		b.a = g = a;
-		Color i;
-		capemat.color = i = b;
-		c = 1;
-		d = magmat.color;
-		float r;
-		d.a = r = c;
-		Color t;
-		magmat.color = t = d;
+		Color color = capemat.color;
+		color.a = 1;
+		capemat.color = color;
+		color = magmat.color;
+		color.a = 1;
+		magmat.color = color;
 	}
 
 	/// <summary>
@@ -129,8 +121,7 @@ public class pool_Magnet : MonoBehaviour {
 	/// flickers as a warning.
 	/// </summary>
 	public virtual void FixedUpdate() {
-		bool a = true;
-		if (supPower == a) {
+		if (supPower) {
 			if (!(suptime <= plrprefsuptime - 3)) {
 				supPowert = false;
 				kapeflicker();
@@ -143,74 +134,44 @@ public class pool_Magnet : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool wg = true;
 		savetime += Time.deltaTime;
 		// Magnet uses the same pattern as the cape: flicker in the last 3 seconds, switch off once
 		// time exceeds the duration.
-		if (magnetPower == wg) {
+		if (magnetPower) {
 			if (!(time <= plrprefmagtime - 3)) magflicker();
 			if (!(time <= plrprefmagtime)) turnoff();
 			else time += Time.deltaTime;
 		} else time += Time.deltaTime;
-		float a;
-		Color b;
-		float c;
-		Color d;
-		float g;
-		Color i;
-		float r;
-		Color t;
-		float x;
-		Color y;
-		float z;
-		Color ab;
-		if (mulPower == wg) {
+		Color tint;
+		if (mulPower) {
 			// The icon tint pulses between 0.2 and 0.6 on all three channels; sin of multtime*5
 			// repeats about every 1.26 seconds.
-			a = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
-			b = mulicon.color;
-			float ac;
-			b.r = ac = a;
-			Color @as;
-			mulicon.color = @as = b;
-			c = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
-			d = mulicon.color;
-			float by;
-			d.g = by = c;
-			Color @do;
-			mulicon.color = @do = d;
-			g = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
-			i = mulicon.color;
-			float gd;
-			i.b = gd = g;
-			Color go;
-			mulicon.color = go = i;
+			tint = mulicon.color;
+			tint.r = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
+			mulicon.color = tint;
+			tint = mulicon.color;
+			tint.g = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
+			mulicon.color = tint;
+			tint = mulicon.color;
+			tint.b = Mathf.Clamp(Mathf.Sin(multtime * 5), 0.2F, 0.6F);
+			mulicon.color = tint;
 			if (!(multtime <= plrprefmultime)) turnoffM();
 			else multtime += Time.deltaTime;
 		} else {
 			multtime += Time.deltaTime;
-			r = 0.2F;
-			t = mulicon.color;
-			float @if;
-			t.r = @if = r;
-			Color @in;
-			mulicon.color = @in = t;
-			x = 0.2F;
-			y = mulicon.color;
-			float @is;
-			y.g = @is = x;
-			Color lo;
-			mulicon.color = lo = y;
-			z = 0.2F;
-			ab = mulicon.color;
-			float no;
-			ab.b = no = z;
-			Color on;
-			mulicon.color = on = ab;
+			tint = mulicon.color;
+			tint.r = 0.2F;
+			mulicon.color = tint;
+			tint = mulicon.color;
+			tint.g = 0.2F;
+			mulicon.color = tint;
+			tint = mulicon.color;
+			tint.b = 0.2F;
+			mulicon.color = tint;
 		}
 		// Rocket has fixed timings: after 10 seconds speed drops to 120 and the cape flickers;
 		// after 13 seconds the scooter model returns.
-		if (rocketPower == wg) {
+		if (rocketPower) {
 			if (!(rockettime <= 10)) {
 				rocketPowert = false;
 				scoo.rocket = 1;
@@ -242,9 +203,9 @@ public class pool_Magnet : MonoBehaviour {
 	public virtual void turnoff() {
 		magtime = 0;
 		magnetPower = false;
-		Color b = magmat.color;
-		b.a = 1;
-		magmat.color = b;
+		Color color = magmat.color;
+		color.a = 1;
+		magmat.color = color;
 		mag.SetActive(false);
 	}
 
@@ -260,15 +221,10 @@ public class pool_Magnet : MonoBehaviour {
 		suptime = 0;
 		capetime = 0;
 		supPower = false;
-		int c;
-		int a = c = 1;
-		Color d;
-		Color b = d = capemat.color;
-		float g;
-		b.a = g = a;
-		Color i;
-		capemat.color = i = b;
-		(((sardarscript) scoo.sardar.GetComponent(typeof(sardarscript)))).kape.gameObject.SetActive(false);
+		Color color = capemat.color;
+		color.a = 1;
+		capemat.color = color;
+		((sardarscript) scoo.sardar.GetComponent(typeof(sardarscript))).kape.gameObject.SetActive(false);
 		yield return new WaitForSeconds(2);
 		supPowert = true;
 	}
@@ -276,15 +232,10 @@ public class pool_Magnet : MonoBehaviour {
 	public virtual IEnumerator turnoffR() {
 		rockettime = 0;
 		rocketPower = false;
-		int c;
-		int a = c = 1;
-		Color d;
-		Color b = d = capemat.color;
-		float g;
-		b.a = g = a;
-		Color i;
-		capemat.color = i = b;
-		(((sardarscript) scoo.sardar.GetComponent(typeof(sardarscript)))).kape.gameObject.SetActive(false);
+		Color color = capemat.color;
+		color.a = 1;
+		capemat.color = color;
+		((sardarscript) scoo.sardar.GetComponent(typeof(sardarscript))).kape.gameObject.SetActive(false);
 		RocketO.SetActive(false);
 		ScooterO.SetActive(true);
 		group.GetComponent<Animation>().Play("scooteridle");
@@ -299,22 +250,16 @@ public class pool_Magnet : MonoBehaviour {
 		capetime += Time.deltaTime;
 		// The sine is not clamped, so alpha swings from about -0.9 to 1.1 with a period of about
 		// 0.57 seconds.
-		float a = 0.1F + Mathf.Sin(capetime * 11);
-		Color b = capemat.color;
-		float c;
-		b.a = c = a;
-		Color d;
-		capemat.color = d = b;
+		Color color = capemat.color;
+		color.a = 0.1F + Mathf.Sin(capetime * 11);
+		capemat.color = color;
 	}
 
 	public virtual void magflicker() {
 		magtime += Time.deltaTime;
-		float a = 0.1F + Mathf.Sin(magtime * 11);
-		Color b = magmat.color;
-		float c;
-		b.a = c = a;
-		Color d;
-		magmat.color = d = b;
+		Color color = magmat.color;
+		color.a = 0.1F + Mathf.Sin(magtime * 11);
+		magmat.color = color;
 	}
 
 	public virtual void Main() {
