@@ -32,37 +32,23 @@ public class sardarscript : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool vk = true;
 		// The super-rider pose shows only while the cape is active and not in its closing flicker.
-		if (poom.supPowert == vk && poom.supPower == vk) anim.SetBool("supersardar",true);
+		if (poom.supPowert && poom.supPower) anim.SetBool("supersardar",true);
 		else anim.SetBool("supersardar",false);
 		steer = scoot.sardarbank;
-		float a = sardarpos.transform.eulerAngles.x;
-		Vector3 b = transform.localEulerAngles;
-		float c;
-		Vector3 d;
-		float g;
-		Vector3 i;
-		float t;
-		b.x = t = a;
-		Vector3 x;
-		transform.localEulerAngles = x = b;
-		c = sardarpos.transform.eulerAngles.y;
-		d = transform.localEulerAngles;
-		float z;
-		d.y = z = c;
-		Vector3 ab;
-		transform.localEulerAngles = ab = d;
+		Vector3 angles = transform.localEulerAngles;
+		angles.x = sardarpos.transform.eulerAngles.x;
+		transform.localEulerAngles = angles;
+		angles = transform.localEulerAngles;
+		angles.y = sardarpos.transform.eulerAngles.y;
+		transform.localEulerAngles = angles;
 		rotz = sardarpos.transform.eulerAngles.z;
 		transform.position = sardarpos.transform.position;
 		// Only roll is smoothed; pitch, yaw and position snap to sardarpos, and roll closes about
 		// 7 times deltaTime of the gap each frame.
-		g = Mathf.LerpAngle(transform.localEulerAngles.z, rotz, Time.deltaTime * 7);
-		i = transform.localEulerAngles;
-		float by;
-		i.z = by = g;
-		Vector3 @do;
-		transform.localEulerAngles = @do = i;
+		angles = transform.localEulerAngles;
+		angles.z = Mathf.LerpAngle(transform.localEulerAngles.z, rotz, Time.deltaTime * 7);
+		transform.localEulerAngles = angles;
 		// After more than 3 seconds in the idle state, the last chosen idle variant from 1 to 3
 		// plays, the next one is picked, and the idle timer resets.
 		if (!(idletime <= 3)) {
@@ -75,7 +61,7 @@ public class sardarscript : MonoBehaviour {
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0);
 		if (currentBaseState.nameHash == atakState) idletime += Time.deltaTime;
 		else idletime = 0;
-		if (scoot.jumpc == vk) anim.SetBool("Jump",true);
+		if (scoot.jumpc) anim.SetBool("Jump",true);
 		else anim.SetBool("Jump",false);
 	}
 
