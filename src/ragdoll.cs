@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ragdoll : MonoBehaviour {
@@ -68,17 +65,10 @@ public class ragdoll : MonoBehaviour {
 	public virtual void CopyTransformsRecurse(Transform src, Transform dst, Vector3 velocity) {
 		dst.position = src.position;
 		dst.rotation = src.rotation;
-		Transform a;
-		Transform b;
-		IEnumerator iterator = UnityRuntimeServices.GetEnumerator(dst);
-		while (iterator.MoveNext()) {
-			object obj = iterator.Current;
-			a = (Transform) ((obj is Transform) ? obj : RuntimeServices.Coerce(obj, typeof(Transform)));
-			b = (Transform) src.Find(@a.name);
-			UnityRuntimeServices.Update(iterator, a);
-			if (b as UnityEngine.Object) {
-				CopyTransformsRecurse(b, a, velocity);
-				UnityRuntimeServices.Update(iterator, a);
+		foreach (Transform child in dst) {
+			Transform srcChild = src.Find(child.name);
+			if (srcChild) {
+				CopyTransformsRecurse(srcChild, child, velocity);
 			}
 		}
 	}
