@@ -77,15 +77,14 @@ public class fruit_apple_instantiate : MonoBehaviour {
 		
 		public void Update()
 		{
-				// Spawning runs at most once per enable. ins is set false right after the
-				// coroutine starts and only OnEnable sets it back.
-				bool ready=true;
 			dist = target.transform.position -transform.position;
 				dis = dist.magnitude;
 				
+				// Spawning runs at most once per enable. ins is set false right after the
+				// coroutine starts and only OnEnable sets it back.
 				// Items are placed only when the rider is within 110 units, not when the piece is
 				// first enabled.
-				if(ins == ready && dis < 110){
+				if(ins && dis < 110){
 						 
 						StartCoroutine(InstantiateCoin());
 						ins = false;

@@ -10,7 +10,6 @@ public partial class score : MonoBehaviour
     /// </summary>
     public virtual IEnumerator scoreboard()
     {
-        bool vh = true;
         black = true;
         // Sound resumes only if the camera's own pause flag is off, so a player who muted in game
         // stays muted on the score screen.
@@ -26,7 +25,7 @@ public partial class score : MonoBehaviour
         retryB = false;
         // The menu music is started only when it was stopped, which keeps an already playing track
         // from restarting.
-        if (sC.stopM == vh) sC.bmMStart();
+        if (sC.stopM) sC.bmMStart();
         sC.bmstop();
         sC.rstop = false;
         sC.stop = true;
@@ -151,7 +150,6 @@ public partial class score : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Buy()
     {
-        bool a = true;
         creditsoff();
         if (buys)
         {
@@ -179,7 +177,7 @@ public partial class score : MonoBehaviour
             homeplayed = true;
         }
 
-        if (settingsplayed == a)
+        if (settingsplayed)
         {
             settings.animation.Play("settings");
             settingsplayed = false;
@@ -187,7 +185,7 @@ public partial class score : MonoBehaviour
 
         scortoupgrade = true;
         uiControl.savebool=true;
-        if (homescreenplayed == a)
+        if (homescreenplayed)
         {
             homeScreen.animation.Play("BlackScreenLeft");
             homescreenplayed = false;
@@ -216,7 +214,7 @@ public partial class score : MonoBehaviour
             upgradeplayed = true;
         }
 
-        if (faceplayed == a)
+        if (faceplayed)
         {
             facefriend.animation.Play("facefriendReverse");
             faceplayed = false;
