@@ -150,7 +150,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 				}
 		// Picks the two lanes for the fruit rows. pos takes the first row with yaw rot, and pos1
 		// takes the second row with yaw rot1.
-		switch ((posrand)) {
+		switch (posrand) {
 		case 1:
 					pos = transform.Find("FruitPlace1");
 					rot = 20;
@@ -177,7 +177,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 				if(gameObject.name ==  "Street_Road" && pooa.level >1){
 						// Each pattern takes three potholes from the pool. Any Find that comes
 						// back empty is skipped, so fewer may appear when the pool runs dry.
-						switch ((potholeran)) {
+						switch (potholeran) {
 								case 1:
 										pothole = poolj.fruitpool.Find(poolj.IsCoinFree);
 										if (pothole) {
@@ -245,7 +245,7 @@ public class fruit_apple_instantiate : MonoBehaviour {
 		// Waits one frame, so the fruit rows are placed on the frame after the power-ups and
 		// potholes.
 		yield return null;
-		switch ((fruitrand)) {
+		switch (fruitrand) {
 		case 1:
 						// i is a field, not a local, and the loop reuses it. Each pass places one
 						// fruit in each of the two rows, 11 per row.

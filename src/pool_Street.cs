@@ -27,7 +27,7 @@ public class pool_Street : MonoBehaviour {
 		// Picks a new random piece from the first 8 entries every frame, so coinPoola must hold at
 		// least 8 objects.
 		randompoolhighway = UnityEngine.Random.Range(0, 8);
-		randomhighwayname = (coinPoola[randompoolhighway] as GameObject).name;
+		randomhighwayname = coinPoola[randompoolhighway].name;
 	}
 
 	/// <summary>
@@ -35,7 +35,7 @@ public class pool_Street : MonoBehaviour {
 	/// so copies of that piece are interchangeable.
 	/// </summary>
 	public virtual bool IsCoinFree(GameObject coin) {
-		bool a = (coin as GameObject).name == randomhighwayname;
+		bool a = coin.name == randomhighwayname;
 		if (a) {
 			a = !coin.activeInHierarchy;
 		}
@@ -48,12 +48,12 @@ public class pool_Street : MonoBehaviour {
 	public virtual bool IsCoinHFree(GameObject coin) {
 		bool a = !coin.activeInHierarchy;
 		if (a) {
-			a = (coin as GameObject).name == "Street_Road";
+			a = coin.name == "Street_Road";
 			if (!a) {
-				a = (coin as GameObject).name == "Street_CurveL";
+				a = coin.name == "Street_CurveL";
 			}
 			if (!a) {
-				a = (coin as GameObject).name == "Street_CurveR";
+				a = coin.name == "Street_CurveR";
 			}
 		}
 		return a;
@@ -65,7 +65,7 @@ public class pool_Street : MonoBehaviour {
 	public virtual bool isCoinPlaneFree(GameObject coin) {
 		bool a = !coin.activeInHierarchy;
 		if (a) {
-			a = (coin as GameObject).name != "Street_Road";
+			a = coin.name != "Street_Road";
 		}
 		return a;
 	}
@@ -73,7 +73,7 @@ public class pool_Street : MonoBehaviour {
 	public virtual bool isCoinRightFree(GameObject coin) {
 		bool a = !coin.activeInHierarchy;
 		if (a) {
-			a = (coin as GameObject).name == "HighWay_UpDown";
+			a = coin.name == "HighWay_UpDown";
 		}
 		return a;
 	}
@@ -81,7 +81,7 @@ public class pool_Street : MonoBehaviour {
 	public virtual bool isCoinTunnelFree(GameObject coin) {
 		bool a = !coin.activeInHierarchy;
 		if (a) {
-			a = (coin as GameObject).name == "Tunnel";
+			a = coin.name == "Tunnel";
 		}
 		return a;
 	}

@@ -19,10 +19,10 @@ public class potholescript : MonoBehaviour {
 	}
 
 	public virtual void FixedUpdate() {
-		if (target as GameObject) {
-			dist = (target as GameObject).transform.position - transform.position;
+		if (target) {
+			dist = target.transform.position - transform.position;
 			disnorm = Vector3.Normalize(dist);
-			dot = Vector3.Dot(disnorm, (target as GameObject).transform.forward);
+			dot = Vector3.Dot(disnorm, target.transform.forward);
 			dis = dist.magnitude;
 			tempTarget = target;
 			// The pothole returns to its pool once the target is more than 5 units away and the
